@@ -99,7 +99,6 @@ public class Creator : MonoBehaviour
                 block.transform.position = new Vector3(point.x, 3, point.z);
                 score = score + 1;
                 scoreText.text = score.ToString("");
-                int boxIndex = (int)Random.Range(0f, 3f);
                 box = GetNextBox();
                 panel.color = GetBoxColor();
                 panel.rectTransform.sizeDelta = GetBoxSize();
