@@ -98,7 +98,7 @@ public class Creator : MonoBehaviour
                 // than appearing inside it.
                 block.transform.position = new Vector3(point.x, 3, point.z);
                 score = score + 1;
-                scoreText.text = score.ToString("");
+                scoreText.text = score.ToString();
                 box = GetNextBox();
                 panel.color = GetBoxColor();
                 panel.rectTransform.sizeDelta = GetBoxSize();
